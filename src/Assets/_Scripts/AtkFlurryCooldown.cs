@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AtkFlurryCooldown : MonoBehaviour {
+
+    public float CoolDownTime;
+}

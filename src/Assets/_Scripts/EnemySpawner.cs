@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemySpawner : MonoBehaviour {
+
+    public bool eventPotionSpeedUp;
+}

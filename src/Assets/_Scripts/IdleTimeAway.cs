@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class IdleTimeAway : MonoBehaviour {
+
+    public SoundManager soundManager;
+}

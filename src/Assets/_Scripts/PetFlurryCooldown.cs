@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PetFlurryCooldown : MonoBehaviour {
+
+    public float CoolDownTime;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ShieldCooldown : MonoBehaviour {
+
+    public float CoolDownTime;
+}
