@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 
@@ -106,9 +107,9 @@ namespace UnityEngine
             return default(T);
         }
 
-        public IReadOnlyList<Component> GetComponents()
+        public T[] GetComponents<T>()
         {
-            return components;
+            return components.OfType<T>().ToArray();
         }
 
         public void SendMessage(string methodName)
@@ -165,13 +166,6 @@ namespace UnityEngine
     {
         internal readonly List<Transform> children = new List<Transform>();
         public Transform parent { get; private set; }
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
         public void SetParent(Transform newParent)
         {
             bool wasActive = gameObject.activeInHierarchy;
