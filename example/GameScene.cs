@@ -228,9 +228,9 @@ public class GameScene
 
         GameObject tree = Make("ResearchTree");
         ResearchUpgrade finesse = Talent(tree, "MagicFinesse", Upgrade.IncreasedCastSpeed, 3, 2, 60, "Cast spells faster");
-        finesse.relatedUpgradeLine = Make("MagicFinesseLine", tree, false);
         ResearchUpgrade rapidCasting = Talent(tree, "RapidCasting", Upgrade.SpellFlurry, 3, 2, 120, "Rapid Cast for a while");
         rapidCasting.prereqList.Add(finesse);
+        rapidCasting.relatedUpgradeLine = Make("RapidCastingLine", tree, false);
         ResearchUpgrade prestige = Talent(tree, "RapidCastingPrestige", Upgrade.MAGImprovedFlurry, 3, 1, 300, "Rapid Cast for longer");
         prestige.PrestigeTalent = true;
         ResearchUpgrade spellShield = Talent(tree, "SpellShield", Upgrade.EVNTSpellShield, 3, 0, 90, "A shield of magic");

@@ -32,11 +32,12 @@ public class ResearchUpgrade : MonoBehaviour
     public bool eventTalent;
     void Awake()
     {
-        
+        pointsInvested = PlayerPrefs.GetInt(gameObject.name + "pointsInvested");
     }
     void Start()
     {
         checkOvercharge();
+        checkPrereqs();
     }
     void OnEnable()
     {
