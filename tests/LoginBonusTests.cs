@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using UnityEngine;
 using Xunit;
 
 public class LoginBonusTests
@@ -8,23 +5,12 @@ public class LoginBonusTests
     [Fact]
     public void TheAnimationsEventsPlayTheBonusSoundAndMarkItComplete()
     {
-        Engine.Reset();
-        GameObject speaker = new GameObject("SoundManager");
-        SoundManager soundManager = speaker.AddComponent<SoundManager>();
-        soundManager.audioSource = speaker.AddComponent<AudioSource>();
-        soundManager.dailyLoginBonusClip = new AudioClip { name = "dailyLoginBonus" };
-        GameObject idle = new GameObject("IdleTimeAway");
-        idle.AddComponent<IdleTimeAway>().soundManager = soundManager;
-        GameObject bonus = new GameObject("LoginBonus");
-        bonus.transform.SetParent(idle.transform);
-        LoginBonusAnim anim = bonus.AddComponent<LoginBonusAnim>();
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
+        GameScene scene = Game.Load();
 
-        bonus.SendMessage("playLoginBonusSound");
-        bonus.SendMessage("CompleteAnim");
+        scene.Find("LoginBonus").SendMessage("playLoginBonusSound");
+        scene.Find("LoginBonus").SendMessage("CompleteAnim");
 
-        Assert.Contains("[sound] dailyLoginBonus", output.ToString());
-        Assert.True(anim.AnimComplete);
+        Assert.Contains("[sound] dailyLoginBonus", Game.Output.ToString());
+        Assert.True(scene.Get<LoginBonusAnim>("LoginBonus").AnimComplete);
     }
 }
