@@ -49,7 +49,7 @@ public class ResearchUpgrade : MonoBehaviour
         {
             pointCapText.text = pointsInvested.ToString() + "/<color=#FF0000>" + (pointCap + pointCapOvercharge).ToString() + "! </color>";
         }
-        else if (!researchStartScript.talentsMaxed && !PrestigeTalent)
+        else if (!PrestigeTalent)
         {
             pointCapText.text = pointsInvested.ToString() + "/" + pointCap.ToString();
         }
@@ -57,7 +57,7 @@ public class ResearchUpgrade : MonoBehaviour
         {
             pointCapText.text = pointsInvested.ToString() + "/<color=#FBFF00>" + (pointCap + pointCapOvercharge).ToString() + "! </color>";
         }
-        else if (!researchStartScript.prestigeTalentsMaxed && PrestigeTalent)
+        else if (PrestigeTalent)
         {
             pointCapText.text = pointsInvested.ToString() + "/" + pointCap.ToString();
         }

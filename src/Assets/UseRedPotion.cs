@@ -107,7 +107,7 @@ public class UseRedPotion : MonoBehaviour {
 			timeString = "" + potionUseTime;
 			if(potionUseTime >= 100){
 				timeString = timeString.Substring(0,3);
-			} else if(potionUseTime > 10 && potionUseTime < 100){
+			} else if(potionUseTime >= 10 && potionUseTime < 100){
 				timeString = timeString.Substring(0,2);
 			} else {
 				timeString = timeString.Substring(0,1);
@@ -327,8 +327,12 @@ public class UseRedPotion : MonoBehaviour {
 					}
 					potionUseTime = potionUseTimeMax;
 				} else {
-					potionUseTimeMax = (System.Convert.ToSingle(potionMaster.data[currentPotionLevel - 1]["POTTIME"])) + Camera.main.GetComponent<MainMenu>().potionMasteryTimeBonus +Camera.main.GetComponent<MainMenu>().potionMasteryTimePrestige;
-					potionUseTimeMax = checkChemistBonus(potionUseTimeMax);
+					if(_potionType == PotionType.AdRefresh || _potionType == PotionType.Event){
+						potionUseTimeMax = 2;
+					} else {
+						potionUseTimeMax = (System.Convert.ToSingle(potionMaster.data[currentPotionLevel - 1]["POTTIME"])) + Camera.main.GetComponent<MainMenu>().potionMasteryTimeBonus +Camera.main.GetComponent<MainMenu>().potionMasteryTimePrestige;
+						potionUseTimeMax = checkChemistBonus(potionUseTimeMax);
+					}
 					potionUseTime = PlayerPrefs.GetFloat(gameObject.name); //returning...
 				}
 			} else {

@@ -217,10 +217,16 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
         {
             MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            Coroutine coroutine = new Coroutine((IEnumerator)method.Invoke(this, null));
+            Coroutine coroutine = new Coroutine((IEnumerator)method.Invoke(this, null), methodName);
             coroutines.Add(coroutine);
             Engine.Step(this, coroutine);
             return coroutine;
+        }
+
+        // Stops every coroutine that was started by that method's name.
+        public void StopCoroutine(string methodName)
+        {
+            coroutines.RemoveAll(coroutine => coroutine.methodName == methodName);
         }
 
         public static void print(object message)
@@ -232,11 +238,13 @@ namespace UnityEngine
     public class Coroutine
     {
         internal readonly IEnumerator routine;
+        internal readonly string methodName;
         internal float resumeAt;
 
-        internal Coroutine(IEnumerator routine)
+        internal Coroutine(IEnumerator routine, string methodName)
         {
             this.routine = routine;
+            this.methodName = methodName;
         }
     }
 

@@ -26,6 +26,10 @@ public class PetManager : MonoBehaviour {
         StartCoroutine("PetAutoAtk");
     }
 
+    private void OnDisable() {
+        StopCoroutine("PetAutoAtk");
+    }
+
 
     public void getNewArrayValues() {
         for (int i = 0; i < abilityArray.Length; i++) {
