@@ -341,7 +341,7 @@ public class UseRedPotion : MonoBehaviour {
 					potionUseTimeMax = checkChemistBonus(potionUseTimeMax);
 					potionUseTime = potionUseTimeMax;
 				} else {
-					potionUseTimeMax = ((System.Convert.ToSingle(potionMaster.data[currentPotionLevel - 1]["POTTIME"]) * 12) + Camera.main.GetComponent<MainMenu>().potionMasteryTimeBonus+ Camera.main.GetComponent<MainMenu>().potionMasteryTimePrestige);;
+					potionUseTimeMax = ((System.Convert.ToSingle(potionMaster.data[currentPotionLevel - 1]["POTTIME"]) * 12) + Camera.main.GetComponent<MainMenu>().potionMasteryTimeBonus+ Camera.main.GetComponent<MainMenu>().potionMasteryTimePrestige);
 					potionUseTimeMax = checkChemistBonus(potionUseTimeMax);
 					potionUseTime = PlayerPrefs.GetFloat(gameObject.name); //returning...
 				}
